@@ -30,58 +30,58 @@ namespace EzRememberings
 			// 
 			// lblTask
 			// 
-			this.lblTask.Location = new Point(12, 15);
-			this.lblTask.Size = new Size(85, 13);
+			this.lblTask.Location = new Point(12, 14);
+			this.lblTask.Size = new Size(95, 20);
 			this.lblTask.Text = "Task:";
 			// 
 			// txtTask
 			// 
-			this.txtTask.Location = new Point(100, 12);
-			this.txtTask.Size = new Size(185, 20);
+			this.txtTask.Location = new Point(110, 12);
+			this.txtTask.Size = new Size(175, 20);
 			this.txtTask.TabIndex = 0;
 			// 
 			// lblPriority
 			// 
-			this.lblPriority.Location = new Point(12, 48);
-			this.lblPriority.Size = new Size(85, 13);
+			this.lblPriority.Location = new Point(12, 47);
+			this.lblPriority.Size = new Size(95, 20);
 			this.lblPriority.Text = "Priority:";
 			// 
 			// trkPriority
 			// 
-			this.trkPriority.Location = new Point(100, 40);
+			this.trkPriority.Location = new Point(110, 40);
 			this.trkPriority.Maximum = 5;
 			this.trkPriority.Minimum = 1;
-			this.trkPriority.Size = new Size(185, 45);
+			this.trkPriority.Size = new Size(175, 45);
 			this.trkPriority.TabIndex = 1;
 			this.trkPriority.Value = 3;
 			// 
 			// chkDue
 			// 
 			this.chkDue.Location = new Point(12, 93);
-			this.chkDue.Size = new Size(85, 20);
+			this.chkDue.Size = new Size(95, 20);
 			this.chkDue.TabIndex = 2;
 			this.chkDue.Text = "Due:";
 			// 
 			// dtpDueDate
 			// 
 			this.dtpDueDate.Format = DateTimePickerFormat.Short;
-			this.dtpDueDate.Location = new Point(100, 93);
-			this.dtpDueDate.Size = new Size(185, 20);
+			this.dtpDueDate.Location = new Point(110, 93);
+			this.dtpDueDate.Size = new Size(175, 20);
 			this.dtpDueDate.TabIndex = 3;
 			// 
 			// chkRemindMe
 			// 
 			this.chkRemindMe.Location = new Point(12, 123);
-			this.chkRemindMe.Size = new Size(85, 20);
+			this.chkRemindMe.Size = new Size(95, 20);
 			this.chkRemindMe.TabIndex = 4;
 			this.chkRemindMe.Text = "Remind me:";
 			// 
 			// dtpRemindTime
 			// 
 			this.dtpRemindTime.Format = DateTimePickerFormat.Time;
-			this.dtpRemindTime.Location = new Point(100, 123);
+			this.dtpRemindTime.Location = new Point(110, 123);
 			this.dtpRemindTime.ShowUpDown = true;
-			this.dtpRemindTime.Size = new Size(185, 20);
+			this.dtpRemindTime.Size = new Size(175, 20);
 			this.dtpRemindTime.TabIndex = 5;
 			// 
 			// btnOK
