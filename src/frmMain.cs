@@ -905,7 +905,6 @@ namespace EzRememberings
 			} else {
 				MarkItem(id, false);
 			}
-			lstTasks.Items[id] = aTask;
 		}
 
 		private void ListTask(int id, Task theTask) {
