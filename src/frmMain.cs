@@ -925,7 +925,7 @@ namespace EzRememberings
 
 			int sortOrder = 0;
 			
-			sortOrder = lstTasks.Items.Count - 1;
+			sortOrder = aTask.Index;
 
 			if (theTask.Complete) {
 				MarkItem(sortOrder, true);
