@@ -1052,9 +1052,7 @@ namespace EzRememberings
 	
 						if ( myTask.Complete ) {
 							myTask.Delete();
-							// This passes the row position i, while the task was looked up by
-							// arrayid.
-							offsetTasks(i);
+							offsetTasks(arrayid);
 							removed.Add(i);
 						}
 					}
