@@ -612,6 +612,9 @@ namespace EzRememberings
 			xmlList.Save(xmlDataFile);
 			Properties.Settings.Default.Save();
 
+			closing = true;
+			// Mono crashes at exit when the tray icon is still shown, so it is hidden first.
+			sysTrayIcon.Visible = false;
 			Application.Exit();
 
 		}
@@ -938,9 +941,10 @@ namespace EzRememberings
 
 		private void frmMain_FormClosing(object sender, FormClosingEventArgs e) {
 
+			// Once the program is exiting, Application.Exit raises FormClosing again: let it through.
 			if (closing) {
 				e.Cancel = false;
-				this.exitApplication();
+				return;
 			}
 
 			bool promptOnClose = Properties.Settings.Default.AskOnClose;
