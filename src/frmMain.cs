@@ -947,6 +947,12 @@ namespace EzRememberings
 				return;
 			}
 
+			// A Windows shutdown neither asks nor goes to the tray: it saves and exits.
+			if (e.CloseReason == CloseReason.WindowsShutDown) {
+				this.exitApplication();
+				return;
+			}
+
 			bool promptOnClose = Properties.Settings.Default.AskOnClose;
 			if (promptOnClose && !closing) {
 				frmClose fc = new frmClose();

@@ -163,6 +163,15 @@ namespace EzRememberings.Tests
 			Assert.Equal(new[] { "True" }, Saved("complete"));
 			string settings = Directory.GetFiles(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "user.config", SearchOption.AllDirectories).Single();
 			Assert.Contains("<value>True</value>", File.ReadAllText(settings));
+
+			// A Windows shutdown neither asks nor minimises: it saves and ends.
+			Start(Task("B", 3, false));
+			Select("B");
+			Call("completeItemButton_Click");
+			FormClosingEventArgs shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+			Assert.Empty(Answer(() => Call("frmMain_FormClosing", shutdown)));
+			Assert.False(shutdown.Cancel);
+			Assert.Equal(new[] { "True" }, Saved("complete"));
 		}
 
 		[Fact]
