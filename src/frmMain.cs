@@ -1209,6 +1209,7 @@ namespace EzRememberings
 								if (fReminder.markDone) {
 									MarkItem(idx, true);
 								}
+								fReminder.Dispose();
 
 							}
 						}
