@@ -135,36 +135,35 @@ namespace EzRememberings
 
                 string oldVal = "";
 
-                // An element with no text child has no ChildNodes[0]; the resulting exception is
-                // swallowed and that field is left unchanged.
+                // InnerText writes the field even where its element has no text child.
                 try
                 {
                     oldVal = node.Name.ToString();
                     switch (oldVal)
                     {
                         case "title":
-                            node.ChildNodes[0].Value = title.ToString();
+                            node.InnerText = title.ToString();
                             break;
                         case "notes":
-                            node.ChildNodes[0].Value = notes.ToString();
+                            node.InnerText = notes.ToString();
                             break;
                         case "priority":
-                            node.ChildNodes[0].Value = priority.ToString();
+                            node.InnerText = priority.ToString();
                             break;
                         case "due":
-                            node.ChildNodes[0].Value = due.ToString();
+                            node.InnerText = due.ToString();
                             break;
                         case "duedate":
-                            node.ChildNodes[0].Value = ddate;
+                            node.InnerText = ddate;
                             break;
                         case "remind":
-                            node.ChildNodes[0].Value = remind.ToString();
+                            node.InnerText = remind.ToString();
                             break;
                         case "remindtime":
-                            node.ChildNodes[0].Value = time;
+                            node.InnerText = time;
                             break;
                         case "complete":
-                            node.ChildNodes[0].Value = complete.ToString();
+                            node.InnerText = complete.ToString();
                             break;
                     }
                 }
