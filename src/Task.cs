@@ -124,28 +124,22 @@ namespace EzRememberings
             string ddate = duedate.Year + "-" + duedate.Month + "-" + duedate.Day;
             string time = remindtime.Hour + ":" + remindtime.Minute + ":" + remindtime.Second;
             
-            int id = xmlID;
-
             XmlNode root = xmlList.DocumentElement;
             // Indexes by position, so XmlID must match the task's current place under the root.
-            XmlNode task = root.ChildNodes[id];
+            XmlNode task = root.ChildNodes[xmlID];
 
             foreach (XmlNode node in task.ChildNodes)
             {
-
-                string oldVal = "";
-
                 // InnerText writes the field even where its element has no text child.
                 try
                 {
-                    oldVal = node.Name.ToString();
-                    switch (oldVal)
+                    switch (node.Name)
                     {
                         case "title":
-                            node.InnerText = title.ToString();
+                            node.InnerText = title;
                             break;
                         case "notes":
-                            node.InnerText = notes.ToString();
+                            node.InnerText = notes;
                             break;
                         case "priority":
                             node.InnerText = priority.ToString();
@@ -174,18 +168,8 @@ namespace EzRememberings
         }
         public void MarkComplete()
         {
-            int id = 0;
-            if (xmlID == 0)
-            {
-                id = 0;
-            }
-            else
-            {
-                id = xmlID;
-            }
-
             XmlNode root = xmlList.DocumentElement;
-            XmlNode task = root.ChildNodes[id];
+            XmlNode task = root.ChildNodes[xmlID];
 
             // If the node at that position is not a task, the XML is left alone but the in-memory
             // flag below still changes. Nothing is saved here.
@@ -205,18 +189,8 @@ namespace EzRememberings
         }
         public void MarkIncomplete()
         {
-            int id = 0;
-            if (xmlID == 0)
-            {
-                id = 0;
-            }
-            else
-            {
-                id = xmlID;
-            }
-
             XmlNode root = xmlList.DocumentElement;
-            XmlNode task = root.ChildNodes[id];
+            XmlNode task = root.ChildNodes[xmlID];
 
             // Same as MarkComplete, writing "False"; the file is not saved.
             if (task.Name == "task")
