@@ -668,10 +668,10 @@ namespace EzRememberings
 					int priority = tf.trkPriority.Value;
 
 					bool remind  = tf.chkRemindMe.Checked;
-					DateTime remindTime = Convert.ToDateTime(tf.dtpRemindTime.Value);
+					DateTime remindTime = tf.dtpRemindTime.Value;
 
 					bool due = tf.chkDue.Checked;
-					DateTime duedate = Convert.ToDateTime(tf.dtpDueDate.Value);
+					DateTime duedate = tf.dtpDueDate.Value;
 
 					bool complete = false;
 
@@ -695,8 +695,7 @@ namespace EzRememberings
 			// list has been sorted.
 			int id = lstTasks.SelectedIndices[0];
 			int arrayid = Convert.ToInt32(lstTasks.SelectedItems[0].Name);
-			Task myTask = new Task();
-			myTask = (Task)Tasks[arrayid];
+			Task myTask = (Task)Tasks[arrayid];
 
 			tf.txtTask.Text = myTask.Title;
 			tf.trkPriority.Value = myTask.Priority;
@@ -718,10 +717,10 @@ namespace EzRememberings
 					int priority = tf.trkPriority.Value;
 
 					bool remind  = tf.chkRemindMe.Checked;
-					DateTime remindTime = Convert.ToDateTime(tf.dtpRemindTime.Value);
+					DateTime remindTime = tf.dtpRemindTime.Value;
 
 					bool due = tf.chkDue.Checked;
-					DateTime duedate = Convert.ToDateTime(tf.dtpDueDate.Value);
+					DateTime duedate = tf.dtpDueDate.Value;
 
 					bool complete = myTask.Complete;
 
@@ -817,7 +816,7 @@ namespace EzRememberings
 				    // and its default is kept. Title and notes default to empty, priority to 3,
 				    // and the flags to false.
 				    try {
-						tagname = child.Name.ToString();
+						tagname = child.Name;
 						tagvalue = child.ChildNodes[0].Value;
 
 				        switch (tagname) {
@@ -888,9 +887,7 @@ namespace EzRememberings
 
 			Tasks.Add(aTask);
 
-			int tasksSize = Tasks.Count - 1;
-
-			ListTask(tasksSize, aTask);
+			ListTask(Tasks.Count - 1, aTask);
 
 		}
 
@@ -926,14 +923,10 @@ namespace EzRememberings
 
 			lstTasks.Items.Add(aTask);
 
-			int sortOrder = 0;
-			
-			sortOrder = aTask.Index;
-
 			if (theTask.Complete) {
-				MarkItem(sortOrder, true);
+				MarkItem(aTask.Index, true);
 			} else {
-				MarkItem(sortOrder, false);
+				MarkItem(aTask.Index, false);
 			}
 
 		}
@@ -982,8 +975,7 @@ namespace EzRememberings
 
 			int id = lstTasks.SelectedIndices[0];
 			int arrayid = Convert.ToInt32(lstTasks.SelectedItems[0].Name);
-			Task aTask = new Task();
-			aTask = (Task)Tasks[arrayid];
+			Task aTask = (Task)Tasks[arrayid];
 			// The task stays in Tasks and only its row is removed. Tasks is never shrunk, so the
 			// indices stored in the remaining rows' Name stay valid.
 			aTask.Delete();
@@ -998,8 +990,7 @@ namespace EzRememberings
 			// Completion is toggled from the task's stored state, not from the row's check box.
 			int id = Convert.ToInt32(lstTasks.SelectedItems[0].Name);
 			int idx = lstTasks.SelectedIndices[0];
-			Task aTask = new Task();
-			aTask = (Task)Tasks[id];
+			Task aTask = (Task)Tasks[id];
 			if (aTask.Complete) {
 				MarkItem(idx, false);
 			} else {
@@ -1088,8 +1079,7 @@ namespace EzRememberings
 		private void MarkItem(int id, bool complete) {
 
 			int arrayid = Convert.ToInt32(lstTasks.Items[id].Name);
-			Task aTask = new Task();
-			aTask = (Task)Tasks[arrayid];
+			Task aTask = (Task)Tasks[arrayid];
 			ListViewItem aLTask = lstTasks.Items[id];
 
 			if (complete) {
@@ -1120,8 +1110,7 @@ namespace EzRememberings
 			
 			// The title column takes whatever width the other columns leave. With a 342-pixel
 			// list: 342 - 46 - 88 - 4 = 204, which is the width set in the designer.
-			int tw = 0;
-			tw = lstTasks.Width;
+			int tw = lstTasks.Width;
 			tw -= priorityColumn.Width;
 			tw -= dateColumn.Width;
 			tw -= 4; // magic number
@@ -1182,10 +1171,9 @@ namespace EzRememberings
 			// loop running, and later ticks would otherwise open more dialogs on top of it.
 			remindCheck.Stop();
 			foreach (ListViewItem lvi in lstTasks.Items) {
-				Task myTask = new Task();
 				int arrayid = Convert.ToInt32(lvi.Name);
 				int idx = lvi.Index;
-				myTask = (Task)Tasks[arrayid];
+				Task myTask = (Task)Tasks[arrayid];
 				if (!myTask.Complete) {
 					if (myTask.Reminder == true) {
 						// A reminder shows only once both the due date and the remind time have
