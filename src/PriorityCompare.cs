@@ -18,21 +18,20 @@ namespace EzRememberings
             this.sortby = sortby;
         }
         /// <summary>
-        /// Arguments are read swapped, so when sortby is true higher priorities sort first. Scores
-        /// are single digits, so comparing them as strings matches numeric order.
+        /// When sortby is true, higher priorities sort first.
         /// </summary>
         public int Compare(object x, object y)
         {
-            int xPri = priorityToInt(((ListViewItem)y).SubItems[col].Text);
-            int yPri = priorityToInt(((ListViewItem)x).SubItems[col].Text);
+            int xPri = priorityToInt(((ListViewItem)x).SubItems[col].Text);
+            int yPri = priorityToInt(((ListViewItem)y).SubItems[col].Text);
             
             if (sortby)
             {
-                return String.Compare(xPri.ToString(), yPri.ToString());
+                return yPri.CompareTo(xPri);
             }
             else
             {
-                return String.Compare(yPri.ToString(), xPri.ToString());
+                return xPri.CompareTo(yPri);
             }
         }
         /// <summary>
