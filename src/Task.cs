@@ -31,7 +31,6 @@ namespace EzRememberings
         public DateTime RemindTime { get { return remindtime; } }
         public bool Complete { get { return complete; } }
 
-        public Task() { }
         public Task(XmlDocument xmlList, string title, string notes, int priority, bool due, DateTime duedate, bool remind, DateTime remindtime, bool complete)
         {
             this.xmlList = xmlList;
@@ -131,38 +130,32 @@ namespace EzRememberings
             foreach (XmlNode node in task.ChildNodes)
             {
                 // InnerText writes the field even where its element has no text child.
-                try
+                switch (node.Name)
                 {
-                    switch (node.Name)
-                    {
-                        case "title":
-                            node.InnerText = title;
-                            break;
-                        case "notes":
-                            node.InnerText = notes;
-                            break;
-                        case "priority":
-                            node.InnerText = priority.ToString();
-                            break;
-                        case "due":
-                            node.InnerText = due.ToString();
-                            break;
-                        case "duedate":
-                            node.InnerText = ddate;
-                            break;
-                        case "remind":
-                            node.InnerText = remind.ToString();
-                            break;
-                        case "remindtime":
-                            node.InnerText = time;
-                            break;
-                        case "complete":
-                            node.InnerText = complete.ToString();
-                            break;
-                    }
-                }
-                catch (NullReferenceException)
-                {
+                    case "title":
+                        node.InnerText = title;
+                        break;
+                    case "notes":
+                        node.InnerText = notes;
+                        break;
+                    case "priority":
+                        node.InnerText = priority.ToString();
+                        break;
+                    case "due":
+                        node.InnerText = due.ToString();
+                        break;
+                    case "duedate":
+                        node.InnerText = ddate;
+                        break;
+                    case "remind":
+                        node.InnerText = remind.ToString();
+                        break;
+                    case "remindtime":
+                        node.InnerText = time;
+                        break;
+                    case "complete":
+                        node.InnerText = complete.ToString();
+                        break;
                 }
             }
         }
